@@ -90,7 +90,7 @@ namespace Métiers
 
         public static DataTable oNum()
         {
-            string requete = $@"SELECT MAX(oNum) + 1 AS oNum FROM observation;";
+            string requete = $@"SELECT IFNULL(MAX(oNum), 0) + 1 AS oNum FROM observation;";
             return PasserelleMySql.executionRequete(requete);
         }
     }
