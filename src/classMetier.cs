@@ -51,7 +51,7 @@ namespace Métiers
         public static DataTable listeFamille(string groupe)
         {
 
-            string requete = $@"SELECT fLibelle FROM famille WHERE fGroupe LIKE '%{Echappement.sql(groupe)}%' ORDER BY fLibelle ASC";
+            string requete = $@"SELECT fLibelle FROM famille WHERE fGroupe = '{Echappement.sql(groupe)}' ORDER BY fLibelle ASC";
             return PasserelleMySql.executionRequete(requete);
         }
 
@@ -75,7 +75,7 @@ namespace Métiers
         
         public static DataTable pNumPraticiens(string pNomPrenom)
         {
-            string requete = $@"SELECT pNum FROM praticien WHERE CONCAT(pNom,' ',pPrenom) LIKE '%{Echappement.sql(pNomPrenom)}%' ORDER BY pNom ASC;";
+            string requete = $@"SELECT pNum FROM praticien WHERE CONCAT(pNom,' ',pPrenom) = '{Echappement.sql(pNomPrenom)}' ORDER BY pNom ASC;";
             return PasserelleMySql.executionRequete(requete);
         }
 
