@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Runtime.InteropServices.WindowsRuntime;
-using System.Security.Cryptography.X509Certificates;
 using DAL;
 
 namespace Métiers
