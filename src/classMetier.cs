@@ -80,9 +80,8 @@ namespace Métiers
         
         public static void nouvelleObservation(int oNum, int pNum, string oRemarque, string mDepotLegal)
         {
-            DateTime dt = DateTime.Now;
-            string formatDt = dt.ToString("yyyy-MM-dd");
-            string requeteOb = $@"INSERT INTO observation (oNum,pNum, mDepotLegal, oRemarque, oDate) VALUES ('{oNum.ToString()}','{pNum.ToString()}','{Echappement.sql(mDepotLegal)}','{Echappement.sql(oRemarque)}','{formatDt}')";
+            string formatDt = DateTime.Now.ToString("yyyy-MM-dd");
+            string requeteOb = $@"INSERT INTO observation (oNum,pNum, mDepotLegal, oRemarque, oDate) VALUES ('{oNum}','{pNum}','{Echappement.sql(mDepotLegal)}','{Echappement.sql(oRemarque)}','{formatDt}')";
             PasserelleMySql.executionMaj(requeteOb);
         }
 
